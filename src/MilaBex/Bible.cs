@@ -93,19 +93,20 @@ namespace MilaBex
 
         public Section FindSection(string sectionNumberS)
         {
-            // Non-numeric input throws FormatException. An index outside Items returns null.
+            // Non-numeric input throws FormatException. Section n stands at n - 1, so a number
+            // outside 1..Items.Length returns null.
             Int32 sectionNumber = Convert.ToInt32(sectionNumberS);
-            if (sectionNumber > Items.Length - 1) return null;
-            if (sectionNumber < 0) return null;
+            if (sectionNumber > Items.Length) return null;
+            if (sectionNumber < 1) return null;
 
-            if (sectionNumber == Items[sectionNumber].NumberSection)
+            if (sectionNumber == Items[sectionNumber - 1].NumberSection)
             {
-                return Items[sectionNumber];
+                return Items[sectionNumber - 1];
             }
             else
             {
-                if (sectionNumber > Items[sectionNumber].NumberSection) return FindSection((sectionNumber - 1).ToString());
-                if (sectionNumber < Items[sectionNumber].NumberSection) return FindSection((sectionNumber + 1).ToString());
+                if (sectionNumber > Items[sectionNumber - 1].NumberSection) return FindSection((sectionNumber - 1).ToString());
+                if (sectionNumber < Items[sectionNumber - 1].NumberSection) return FindSection((sectionNumber + 1).ToString());
             }
             return null;
         }

@@ -43,7 +43,7 @@ namespace MilaBex
             ParserINI parseINI = new ParserINI();
             // The settings file sits next to the text file. FileName must contain a backslash, or
             // Substring gets length -1 and throws.
-            parseINI.FileName = FileName.Substring(0, FileName.LastIndexOf(Convert.ToChar("\\"))) + "\\BibleQT.ini";
+            parseINI.FileName = FileName.Substring(0, FileName.LastIndexOf(Convert.ToChar("\\"))) + "\\BIBLEQT.INI";
             parseINI.ExecuteParse();
             while (!sr.EndOfStream)
             {
@@ -524,6 +524,35 @@ namespace MilaBex
                                 }
                             }
                         }
+                    }
+                }
+            }
+            sr.Close();
+            return s;
+        }
+
+        /// <summary>
+        /// Same scan as Find3, but each hit is the last chapter header line and the verse line,
+        /// joined by "\n".
+        /// </summary>
+        public string[] Find(string FindText)
+        {
+            StreamReader sr = new StreamReader(fileName, Encoding.GetEncoding(1251));
+            string[] s = new string[0];
+            string chapter = "";
+            while (!sr.EndOfStream)
+            {
+                string FileLine = sr.ReadLine();
+                if (FileLine.IndexOf("h4") > 0)
+                {
+                    chapter = FileLine;
+                }
+                else
+                {
+                    if ((FileLine.IndexOf(FindText) > 0) && (((" " + FileLine).IndexOf("<p>") > 0) || ((" " + FileLine).IndexOf("<sup>") > 0)))
+                    {
+                        s = (string[])ParseValue.Redim(s, s.GetLength(0) + 1);
+                        s[s.Length - 1] = chapter + "\n" + FileLine;
                     }
                 }
             }

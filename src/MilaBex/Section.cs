@@ -27,21 +27,22 @@ namespace MilaBex
             NameValue field;
             field.name = 0;
             field.value = "";
-            // Out-of-range positions return the default pair (0, "").
-            if (NumField > Items.Length - 1)
+            // Verse n stands at n - 1, so a number outside 1..Items.Length returns the default
+            // pair (0, "").
+            if (NumField > Items.Length)
                 return field;
-            if (NumField < 0) 
+            if (NumField < 1) 
                 return field;
 
-            if (NumField == Items[NumField].name)
+            if (NumField == Items[NumField - 1].name)
             {
-                return Items[NumField];
+                return Items[NumField - 1];
             }
             else
             {
-                if (NumField > Items[NumField].name)
+                if (NumField > Items[NumField - 1].name)
                     return FindField(NumField - 1);
-                if (NumField < Items[NumField].name)
+                if (NumField < Items[NumField - 1].name)
                     return FindField(NumField + 1);
             }
             return field;

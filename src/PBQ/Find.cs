@@ -287,7 +287,7 @@ namespace PBQ {
           if (numBooks != MainForm.numBooks) {
               comboBox1.Items.Clear();
               dir = new DirectoryInfo(MainForm.moduleBQ.Path + "\\" + MainForm.moduleBQ.BiblePathName[MainForm.numBooks] + "\\");
-                Parser.FileName = dir + "BibleQT.ini";
+                Parser.FileName = dir + "BIBLEQT.INI";
                 Parser.ExecuteParse();
                 numBooks = MainForm.numBooks;
                 comboBox1.Items.Add("Все книги");

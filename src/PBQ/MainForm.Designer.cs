@@ -624,7 +624,7 @@ namespace PBQ
         ParserINI parserParallelBible = new ParserINI();
         bool goBack = false;
 
-        public static ModuleBQ moduleBQ = new ModuleBQ(System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase.ToString()));
+        public static ModuleBQ moduleBQ = new ModuleBQ(System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location));
         public static ParserINI testParse = new ParserINI();
         public static AddressClass.AddressParser addressParse = new AddressClass.AddressParser();
 
@@ -1135,7 +1135,7 @@ namespace PBQ
             }
         }
 
-        private void ReNew_wbBible(int i)
+        public void ReNew_wbBible(int i)
         {
             currentChapter += i;
             if (currentChapter < 1)
@@ -2291,7 +2291,7 @@ namespace PBQ
 
                 try
                 {
-                    using (StreamReader reader = new StreamReader(path, Encoding.GetEncoding(ParserINI.CharacterSet(commentaries[numComm] + "\\bibleqt.ini"))))
+                    using (StreamReader reader = new StreamReader(path, Encoding.GetEncoding(ParserINI.CharacterSet(commentaries[numComm] + "\\BIBLEQT.INI"))))
                     {
                         content = reader.ReadToEnd();
                         Match chapterBegin = Regex.Match(content, "<h4>\\w*\\s*" + chapter.ToString());

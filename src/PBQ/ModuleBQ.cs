@@ -111,7 +111,7 @@ namespace PBQ
 
                 if (BibleQT.Length > 0)
                 {
-                    result[Count] = item.ToString();
+                    result[Count] = item.Name;
                     Count++;
                 }
             }
