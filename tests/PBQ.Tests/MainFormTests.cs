@@ -106,7 +106,7 @@ namespace PBQ.Tests
             Assert.Equal("АДАМ", words.SelectedItem.ToString());
 
             names.SelectedIndex = 1 - other;
-            Assert.Equal(new[] { "ИСААК", "ИАКОВ" }, words.Items.Cast<object>().Select(w => w.ToString()));
+            Assert.Equal(new[] { "ИАКОВ", "ИСААК" }, words.Items.Cast<object>().Select(w => w.ToString()));
             words.SelectedIndex = 1;
             Assert.Empty(Messages);
         }

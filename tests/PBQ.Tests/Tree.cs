@@ -39,7 +39,7 @@ namespace PBQ.Tests
                 Write("Strongs/Hebrew.htm", lexicon);
                 Write("Strongs/Hebrew.idx", "Тестовый лексикон\n07225\n0\n01254\n" + Win1251.GetByteCount("<b>07225</b> решит - начало\n") + "\n99999\n" + Win1251.GetByteCount(lexicon) + "\n");
                 WriteDictionary("words", "Тестовый словарь", "АВЕЛЬ", "АДАМ", "ЕВА");
-                WriteDictionary("names", "Словарь имён", "ИСААК", "ИАКОВ");
+                WriteDictionary("names", "Словарь имён", "ИАКОВ", "ИСААК");
                 File.WriteAllText(Path.Combine(Folder, "TSK.xml"), "<NewDataSet><Table><file>gen.ini</file><name_ru>Бытие</name_ru><name_en>Genesis</name_en></Table></NewDataSet>");
                 Directory.CreateDirectory(Path.Combine(Folder, "Tsk"));
                 File.WriteAllText(Path.Combine(Folder, "Tsk/gen.ini"), "[1]\n1=Исх 1:1; Быт 2:1-2\n2=Быт 1:1\n");
