@@ -1867,6 +1867,10 @@ namespace PBQ
         {
             DirectoryInfo directory = new DirectoryInfo(moduleBQ.Path + "\\Dictionaries\\");
             dictionaries = directory.GetFiles("*.idx");
+            cmbDictionaries.Items.Clear();
+            lstDictionaries.Items.Clear();
+            dictList.Clear();
+            dictionaryNum = 0;
 
             foreach (FileInfo file in dictionaries)
             {
@@ -2297,7 +2301,7 @@ namespace PBQ
                         Match chapterBegin = Regex.Match(content, "<h4>\\w*\\s*" + chapter.ToString());
                         int start = chapterBegin.Index + chapterBegin.Length + 5;
                         Match chapterEnd = Regex.Match(content, "<h4>\\w*\\s*" + (chapter + 1).ToString());
-                        int end = chapterEnd.Index - chapterEnd.Length - 5;
+                        int end = chapterEnd.Success ? chapterEnd.Index : -1;
                         if (end > -1)
                         {
                             content = content.Substring(start, end - start);

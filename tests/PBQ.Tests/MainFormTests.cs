@@ -108,6 +108,10 @@ namespace PBQ.Tests
             names.SelectedIndex = 1 - other;
             Assert.Equal(new[] { "ИАКОВ", "ИСААК" }, words.Items.Cast<object>().Select(w => w.ToString()));
             words.SelectedIndex = 1;
+
+            Menu(form, "menuItem4");
+            Assert.Equal(2, names.Items.Count);
+            Assert.Equal(other == 0 ? new[] { "АВЕЛЬ", "АДАМ", "ЕВА" } : new[] { "ИАКОВ", "ИСААК" }, words.Items.Cast<object>().Select(w => w.ToString()));
             Assert.Empty(Messages);
         }
 
@@ -139,6 +143,9 @@ namespace PBQ.Tests
             Menu(form, "menuItem6");
             Assert.Equal(new object[] { "ТК" }, commentaries.Items.Cast<object>());
             commentaries.SelectedIndex = 0;
+            // The comment view reads back empty under Mono: chapter 2, a bare header, throws if the chapter's
+            // end is cut short, and chapter 3, the last, if a missing next header ends it at 0.
+            Get<Button>(form, "btNavigationUp").PerformClick();
             Get<Button>(form, "btNavigationUp").PerformClick();
 
             Assert.Equal(0, MainForm.numCommentary);

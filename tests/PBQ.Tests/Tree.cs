@@ -33,7 +33,7 @@ namespace PBQ.Tests
                 WriteModule("mod1", "Тестовая Библия", "ТБ", "Y", "В начале 07225 сотворил 01254 Бог небо и землю.", "И сказал Бог: да будет свет.");
                 WriteModule("mod2", "Вторая Библия", "ВБ", "N", "Во начале создал Бог небо и землю.", "И рече Бог: да будет свет.");
                 Write("Commentaries/comm1/BIBLEQT.INI", Ini("Тестовый комментарий", "ТК", "N", "_c"));
-                Write("Commentaries/comm1/gen_c.htm", "<h4>Бытие 1</h4>\n<p><b>1</b> О начале всего.\n<p><b>2-3</b> О земле и свете.\n<h4>Бытие 2</h4>\n<p><b>1</b> О седьмом дне, дне покоя.\n");
+                Write("Commentaries/comm1/gen_c.htm", "<h4>Бытие 1</h4>\n<p><b>1</b> О начале всего.\n<p><b>2-3</b> О земле и свете.\n<h4>Бытие 2</h4>\n<h4>Бытие 3</h4>\n<p><b>1</b> О змее.\n");
                 Write("Commentaries/comm1/exo_c.htm", "<h4>Исход 1</h4>\n<p><b>1</b> Об именах сынов Израилевых.\n");
                 string lexicon = "<b>07225</b> решит - начало\n<b>01254</b> бара - творить\n";
                 Write("Strongs/Hebrew.htm", lexicon);
