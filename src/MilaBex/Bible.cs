@@ -64,11 +64,12 @@ namespace MilaBex
                         if (s.Trim() == "")
                             continue;
 
-                        // The leading space puts "[" at index 1, so the "> 0" test passes.
-                        // Substring(2, ...) then takes the digits: " [12]" gives 12.
+                        // The leading space puts a header's "[" at index 1, while a verse line
+                        // holding brackets has it further on. Substring(2, ...) then takes the
+                        // digits: " [12]" gives 12.
                         s = " " + s;
 
-                        if (s.IndexOf("[") > 0 && s.IndexOf("]") > 0)
+                        if (s.IndexOf("[") == 1 && s.IndexOf("]") > 0)
                         {
                             number = Convert.ToInt32(s.Substring(2, s.IndexOf("]") - 2));
                             Add(number);

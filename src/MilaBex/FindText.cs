@@ -80,10 +80,9 @@ namespace MilaBex
                     // FindText test has no prefix, so text at index 0 is not counted.
                     if ((FileLine.IndexOf(FindText) > 0) && (((" "+FileLine).IndexOf("<p>") > 0) || ((" "+FileLine).IndexOf("<sup>") > 0)))
                     {
-                        // The length "first space - 3" fits a three-character "<p>" prefix. For
-                        // "<p>12 In the beginning" it reads 2 characters from index 3, giving
-                        // "12".
-                        verse = FileLine.Substring(FileLine.IndexOf(">")+1, FileLine.IndexOf(" ") - 3).Trim();
+                        // The verse runs from the first '>' to the next space or '<', so
+                        // "<p>12 In the beginning" and "<sup>12</sup> In the beginning" give "12".
+                        verse = FileLine.Substring(FileLine.IndexOf(">")+1, FileLine.IndexOfAny(new char[] { ' ', '<' }, FileLine.IndexOf(">") + 1) - FileLine.IndexOf(">") - 1).Trim();
                         s = (string[])ParseValue.Redim(s, s.GetLength(0) + 1);
                         s[s.Length - 1] = book + chapter + ":" + verse;
                     }
@@ -117,7 +116,7 @@ namespace MilaBex
                 {
                     if ((FileLine.IndexOf(FindText) > 0) && (((" " + FileLine).IndexOf("<p>") > 0) || ((" " + FileLine).IndexOf("<sup>") > 0)))
                     {
-                        verse = FileLine.Substring(FileLine.IndexOf(">") + 1, FileLine.IndexOf(" ") - 3).Trim();
+                        verse = FileLine.Substring(FileLine.IndexOf(">") + 1, FileLine.IndexOfAny(new char[] { ' ', '<' }, FileLine.IndexOf(">") + 1) - FileLine.IndexOf(">") - 1).Trim();
                         s = (string[])ParseValue.Redim(s, s.GetLength(0) + 1);
                         s[s.Length - 1] = book + chapter + ":" + verse;
                     }
@@ -153,12 +152,10 @@ namespace MilaBex
             string[] splitArray = new string[count + 1];
 
 
-            // With exactly one separator, the pieces are "" and the whole input, separator
-            // included.
-            if (count == 1)
+            // With no separator, the one piece is the whole input.
+            if (count == 0)
             {
-                splitArray[0] = "";
-                splitArray[1] = testString;
+                splitArray[0] = testString;
             }
             else
             {
@@ -792,6 +789,9 @@ namespace MilaBex
                         {
                             FullFile = FullFile.Substring(start);
                         }
+                        // A chapter that is not in the file gives no verses.
+                        if (!m.Success)
+                            FullFile = "";
                     }
                  }
                 catch (PlatformNotSupportedException)

@@ -40,10 +40,11 @@ namespace MilaBex
             }
             else
             {
-                if (NumField > Items[NumField - 1].name)
-                    return FindField(NumField - 1);
-                if (NumField < Items[NumField - 1].name)
-                    return FindField(NumField + 1);
+                // A verse out of step with its position, such as one after a repeated or
+                // misplaced number, is looked for among all the items.
+                foreach (NameValue item in Items)
+                    if (item.name == NumField)
+                        return item;
             }
             return field;
         }

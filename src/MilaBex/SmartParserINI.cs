@@ -89,7 +89,7 @@ namespace MilaBex
             {
                 if (dr["name_ru"].ToString().Trim() == nameBible)
                 {
-                    Add(FullPath + dr["file"].ToString(), dr["file"].ToString(), dr["name_ru"].ToString(), dr["name_en"].ToString());
+                    Add(FullPath + dr["file"].ToString().Trim(), dr["file"].ToString().Trim(), dr["name_ru"].ToString(), dr["name_en"].ToString());
                     flagAdd = true;
                     break;
                 }
@@ -122,7 +122,7 @@ namespace MilaBex
             {
                 if (dr["name_ru"].ToString().Trim() == nameBible)
                 {
-                    quickResult = QuickSearch(FullPath + dr["file"].ToString(), "[" + currentChapter.ToString() + "]", currentVerse.ToString());
+                    quickResult = QuickSearch(FullPath + dr["file"].ToString().Trim(), "[" + currentChapter.ToString() + "]", currentVerse.ToString());
                     flagAdd = true;
                     break;
                 }
@@ -132,7 +132,7 @@ namespace MilaBex
                 {
                     if (dr["name_en"].ToString() == nameBible)
                     {
-                        quickResult = QuickSearch(FullPath + dr["file"].ToString(), "[" + currentChapter.ToString() + "]", currentVerse.ToString());
+                        quickResult = QuickSearch(FullPath + dr["file"].ToString().Trim(), "[" + currentChapter.ToString() + "]", currentVerse.ToString());
                         break;
                     }
                 }

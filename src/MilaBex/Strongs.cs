@@ -13,7 +13,7 @@ namespace MilaBex
     public class Strongs
     {
         string fileName = "";
-        private string fileNameIDX;
+        private string fileNameIDX = "";
 
         public string FileName
         {
@@ -46,8 +46,8 @@ namespace MilaBex
         {
             // Numeric keys are normalized to five digits so they match the index keys: "73"
             // becomes "00073" and "000123" becomes "00123". Keys longer than five digits are left
-            // unpadded.
-            if (Regex.IsMatch(NumWord, @"\d+"))
+            // unpadded, and keys holding other characters are looked up as they are.
+            if (Regex.IsMatch(NumWord, @"^\d+$"))
             {
                 Int32 Num = Convert.ToInt32(NumWord);
                 NumWord = Num.ToString();

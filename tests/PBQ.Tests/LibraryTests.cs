@@ -52,6 +52,25 @@ namespace PBQ.Tests
             Assert.Equal("Thus the heavens", bible.FindSection("2").FindField(1).value);
             Assert.Null(bible.FindSection("3"));
             Assert.Equal(0, bible.FindSection("2").FindField(2).name);
+
+            Temp("module/b.ini", "[1]\n1=one [and more]\n3=three\n2=two\n[2]\n1=next\n");
+            parser.Execute(Path.Combine(Path.GetTempPath(), "pbq-tests", "module"));
+            bible = parser.FindBibleByFileName("b.ini");
+            Assert.Equal("one [and more]", bible.FindSection("1").FindField(1).value);
+            Assert.Equal("two", bible.FindSection("1").FindField(2).value);
+            Assert.Equal("next", bible.FindSection("2").FindField(1).value);
+        }
+
+        [Fact]
+        public void LineScansReadTheVerseAfterASuperscriptTagAndSkipEmptyChapters()
+        {
+            Temp("sup/BIBLEQT.INI", "ChapterSign = <h4>\nVerseSign = <sup>\nPathName = a.htm\nFullName = Genesis\nShortName = Gen. Genesis Gen\n");
+            FindText find = new FindText();
+            find.FileName = Path.GetDirectoryName(Temp("sup/a.htm", "<h4>Genesis 1</h4>\n<sup>1</sup> God made light\n<sup>2</sup> and saw it\n<h4>Genesis 2</h4>\n")) + "\\a.htm";
+            Assert.Equal(new[] { "Gen.1:1" }, find.Find2("light"));
+            Assert.Equal(new[] { "Genesis1:2" }, find.Find3("saw"));
+            string[,] hits = find.NewQuickFind_("light", "Genesis", false);
+            Assert.Equal(new[] { "Genesis", "1", "1" }, hits.Cast<string>());
         }
 
         [Fact]
@@ -68,6 +87,7 @@ namespace PBQ.Tests
         {
             string passage = new FindText().QuickFindByText("2:1-2", Folder + "\\mod1\\gen.htm");
             Assert.Equal("<p>1 Так совершены небо и земля.\n<p>2 И совершил Бог к седьмому дню дела Свои.\n", passage);
+            Assert.Equal("", new FindText().QuickFindByText("4:1", Folder + "\\mod1\\gen.htm"));
         }
 
         [Fact]
@@ -78,6 +98,7 @@ namespace PBQ.Tests
             dictionary.FileNameIDX = Path.Combine(Folder, "Dictionaries", "words.idx");
             Assert.Equal("Тестовый словарь", dictionary.Copyright);
             Assert.Equal("<h4>АДАМ</h4> статья о слове АДАМ.\n", dictionary.FindWord("адам"));
+            Assert.Equal("", dictionary.FindWord("адам2"));
         }
 
         [Fact]
