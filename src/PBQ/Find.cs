@@ -243,6 +243,8 @@ namespace PBQ {
         }
 
         private void listBox1_SelectedIndexChanged(object sender, EventArgs e) {
+            // Clearing the list for a new search leaves no hit selected.
+            if (listBox1.SelectedItem == null) return;
             string s = listBox1.SelectedItem.ToString();
             #region Ищем стих
             // Splits "book chapter:verse" at the first colon, then takes the chapter from after
@@ -312,16 +314,16 @@ namespace PBQ {
         /// </summary>
         private void btOk_Click(object sender, EventArgs e) {
 
-            content = findText.QuickFindByText(currentChapter + ": 1-500");
-            content = (Owner as MainForm).ShowStrong(content);
-            // The first VerseSign value of the module is passed as the verse marker for building
-            // the chapter text.
-            content = (Owner as MainForm).CreateText(content, Parser.GetAllValue("VerseSign")[0].ToString().Trim(), numBooks, currentBible, Convert.ToInt32(currentChapter), true);
+            // A FormatException here means no hit was selected, leaving the chapter empty; the
+            // message asks the user to run a search first, and the window stays open.
+            try {
+                content = findText.QuickFindByText(currentChapter + ": 1-500");
+                content = (Owner as MainForm).ShowStrong(content);
+                // The first VerseSign value of the module is passed as the verse marker for building
+                // the chapter text.
+                content = (Owner as MainForm).CreateText(content, Parser.GetAllValue("VerseSign")[0].ToString().Trim(), numBooks, currentBible, Convert.ToInt32(currentChapter), true);
 
             #region Create History
-            // A FormatException here means no hit was selected, leaving the chapter empty; the
-            // message asks the user to run a search first.
-            try {
                 MainForm.currentChapter = Convert.ToInt32(currentChapter);
                 string[] vsbel = null;
                 string rr = Parser.GetValue("ShortName", currentBible);
@@ -329,7 +331,7 @@ namespace PBQ {
                 // abbreviation in the address string.
                 vsbel = rr.Split(' ');
                 (Owner as MainForm).AddressString = vsbel[1] + " " + currentChapter + ":" + currentVerse;
-            } catch (FormatException) { MessageBox.Show("Для поиска нажмите пожалуйста кнопку Поиск", "Bible Quote"); }
+            } catch (FormatException) { MessageBox.Show("Для поиска нажмите пожалуйста кнопку Поиск", "Bible Quote"); return; }
             #endregion Create History
 
             this.Visible = false;

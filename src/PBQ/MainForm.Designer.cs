@@ -1730,6 +1730,7 @@ namespace PBQ
                 {
                     ShortAddress[i, 2] = ":1";
                     AddressString = shortName[1] + ShortAddress[i, 1] + ShortAddress[i, 2];
+                    ShortAddress[i, 2] = ": 1-500";
                 }
 
                 btNavigation.Visible = true;
@@ -1812,6 +1813,7 @@ namespace PBQ
 
         private void btGoToBookmark_Click(object sender, EventArgs e)
         {
+            if (lstBookmarks.SelectedIndex < 0) return;
             FindText findText = new FindText();
             string text = bookmarks[lstBookmarks.SelectedIndex];
             string[] value = text.Split(new char[] { '|' });
@@ -1851,6 +1853,7 @@ namespace PBQ
 
         private void btDeleteBookmark_Click(object sender, EventArgs e)
         {
+            if (lstBookmarks.SelectedIndex < 0) return;
             bookmarks.RemoveAt(lstBookmarks.SelectedIndex);
             bookmarksView.RemoveAt(lstBookmarks.SelectedIndex);
             lstBookmarks.Items.Clear();
@@ -2149,9 +2152,9 @@ namespace PBQ
                 html = "<html><head><meta http-equiv=\"Content-Type\"content=\"text/html; charset=UTF-8\"/><script type=\"text/javascript\">function closeHideMenu() {\r\n                    var content = document.getElementsByTagName(\"span\");var i = 0;\t\t\r\n                    while ( i < content.length)\r\n                    {\r\n                        var element = content.item(i);\r\n    \t\t\r\n\r\n                        if (element[\"id\"].substring(0, 4) == 'menu')\r\n                        {\r\n                            element.style.display = \"none\";\r\n                        }\r\n\t\t                i=i+1;\r\n                    }\r\n              }function openHideMenu(text) {\t\t\t\t\r\n                    var content = document.getElementById(text);\r\n                    if (content.style.display == \"none\")\r\n                    {\r\n                       content.style.display = \"block\";\r\n                    }\r\n                    else\r\n                    {\r\n                       content.style.display = \"none\";\r\n                    }\r\n              }</script>\r\n             <style type=\"text/css\">.ClassMenu {\r\n                        margin-top: 4px; \r\n                        position: absolute; \r\n                        display: none;\r\n                        background-color: #FFFFFF;\r\n                        border: 1px solid black;\r\n                  }\r\n                  \r\n                  .changeFolderLink {\r\n                        border: 1px solid rgb(204, 204, 204); \r\n                        background-color: rgb(236, 236, 236); \r\n                        float: right; \r\n                        width: 130px;\r\n                  }\r\n             </style>\r\n             </head><body onload=\"closeHideMenu()\"><table border='0' width='100%'>";
 
                 int i = 1;
-                try
+                for (i = 1; i < count; i++)
                 {
-                    for (i = 1; i < count; i++)
+                    try
                     {
                         if (i > 1)
                         {
@@ -2162,14 +2165,14 @@ namespace PBQ
                             html = html + "<TR><TD valign='top' width='50%'>" + mainVerses[1] + "</TD><TD>&nbsp;</TD><TD valign='top' width='50%'>" + parallelVerses[1] + "</TD></TR>";
                         }
                     }
-                }
-                catch (IndexOutOfRangeException)
-                {
-                    string mainVerse = "";
-                    string parallelVerse = "";
-                    if (mainVerses.Length > i) mainVerse = mainVerses[i];
-                    if (parallelVerses.Length > i) parallelVerse = parallelVerses[i];
-                    html = html + "<TR><TD valign='top' width='50%'>" + mainVerse + "</TD><TD>&nbsp;</TD><TD valign='top' width='50%'>" + parallelVerse + "</TD></TR>";
+                    catch (IndexOutOfRangeException)
+                    {
+                        string mainVerse = "";
+                        string parallelVerse = "";
+                        if (mainVerses.Length > i) mainVerse = mainVerses[i];
+                        if (parallelVerses.Length > i) parallelVerse = parallelVerses[i];
+                        html = html + "<TR><TD valign='top' width='50%'>" + mainVerse + "</TD><TD>&nbsp;</TD><TD valign='top' width='50%'>" + parallelVerse + "</TD></TR>";
+                    }
                 }
 
                 html += "</table></body></html>";
@@ -2315,6 +2318,7 @@ namespace PBQ
                 catch (PlatformNotSupportedException)
                 {
                     MessageBox.Show("Не корректное значение параметра CharacterSet в файле BibleQT.ini", "BibleQuote");
+                    content = "";
                 }
 
                 wbParallelBible.DocumentText = "";
@@ -2404,6 +2408,7 @@ namespace PBQ
                         }
                         catch (ArgumentNullException)
                         {
+                            cmbParallelBible.Items.Add(new DirectoryInfo(s).Name);
                         }
                     }
 

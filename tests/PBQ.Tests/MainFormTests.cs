@@ -126,6 +126,7 @@ namespace PBQ.Tests
             string page = Page("parallel_current_text.html");
             Assert.Contains("В начале сотворил Бог", page);
             Assert.Contains("Во начале создал Бог", page);
+            Assert.Contains("И было утро", page);
 
             modules.SelectedIndex = Module("mod1");
             Assert.DoesNotContain("Во начале", Page("parallel_current_text.html"));
@@ -190,6 +191,9 @@ namespace PBQ.Tests
             Get<TabControl>(form, "tabControl1").SelectedIndex = 2;
             Get<Button>(form, "btNavigationUp").PerformClick();
             Menu(form, "menuItem11");
+            Get<Button>(form, "btGoToBookmark").PerformClick();
+            Get<Button>(form, "btDeleteBookmark").PerformClick();
+            Assert.Contains("mod1 Быт.1:3", list.Items.Cast<string>());
             list.SelectedIndex = list.Items.IndexOf("mod1 Быт.1:3");
             Get<Button>(form, "btGoToBookmark").PerformClick();
             Assert.Contains("Земля же была безвидна", Page("current_text.html"));

@@ -32,6 +32,9 @@ namespace PBQ.Tests
             Assert.Equal(new object[] { "Все книги", " Бытие", " Исход" }, Get<ComboBox>(find, "comboBox1").Items.Cast<object>());
 
             Assert.Equal(new[] { " Бытие 1:3" }, Search("свет"));
+            Get<Button>(find, "btOk").PerformClick();
+            Assert.True(find.Visible);
+            Assert.Equal(new[] { "Для поиска нажмите пожалуйста кнопку Поиск" }, Messages);
             Get<ListBox>(find, "listBox1").SelectedIndex = 0;
             Get<Button>(find, "btOk").PerformClick();
 
@@ -81,6 +84,7 @@ namespace PBQ.Tests
             Assert.Equal("Быт.2:1-2", Get<Button>(form, "btNavigation").Text);
             passages.SelectedIndex = 1;
             Assert.Equal("Исх.1:1", Get<Button>(form, "btNavigation").Text);
+            Assert.Equal(": 1-500", form.ShortAddress[1, 2]);
             Assert.Equal(2, MainForm.numBible);
             Assert.Empty(Messages);
 

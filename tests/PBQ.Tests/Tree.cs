@@ -30,7 +30,7 @@ namespace PBQ.Tests
             {
                 foreach (string name in new[] { "history.txt", "bookmarks.txt", "bookmarks_view.txt", "memos.txt" })
                     File.Delete(Path.Combine(Folder, name));
-                WriteModule("mod1", "Тестовая Библия", "ТБ", "Y", "В начале 07225 сотворил 01254 Бог небо и землю.", "И сказал Бог: да будет свет.");
+                WriteModule("mod1", "Тестовая Библия", "ТБ", "Y", "В начале 07225 сотворил 01254 Бог небо и землю.", "И сказал Бог: да будет свет.\n<p>4 И был вечер.\n<p>5 И было утро: день один.");
                 WriteModule("mod2", "Вторая Библия", "ВБ", "N", "Во начале создал Бог небо и землю.", "И рече Бог: да будет свет.");
                 Write("Commentaries/comm1/BIBLEQT.INI", Ini("Тестовый комментарий", "ТК", "N", "_c"));
                 Write("Commentaries/comm1/gen_c.htm", "<h4>Бытие 1</h4>\n<p><b>1</b> О начале всего.\n<p><b>2-3</b> О земле и свете.\n<h4>Бытие 2</h4>\n<h4>Бытие 3</h4>\n<p><b>1</b> О змее.\n");
