@@ -321,7 +321,7 @@ namespace PBQ {
                 content = (Owner as MainForm).ShowStrong(content);
                 // The first VerseSign value of the module is passed as the verse marker for building
                 // the chapter text.
-                content = (Owner as MainForm).CreateText(content, Parser.GetAllValue("VerseSign")[0].ToString().Trim(), numBooks, currentBible, Convert.ToInt32(currentChapter), true);
+                content = (Owner as MainForm).CreateText(content, Parser.GetAllValue("VerseSign")[0].Trim(), numBooks, currentBible, Convert.ToInt32(currentChapter), true);
 
             #region Create History
                 MainForm.currentChapter = Convert.ToInt32(currentChapter);

@@ -1044,7 +1044,7 @@ namespace PBQ
                 currentChapter = Convert.ToInt32(value[2]);
                 currentVerse = Convert.ToInt32(value[3]);
 
-                text = CreateText(ShowStrong(text), testParse.GetAllValue("VerseSign")[0].ToString().Trim(), Convert.ToInt32(value[0]), Convert.ToInt32(value[1]), Convert.ToInt32(value[2]), true);
+                text = CreateText(ShowStrong(text), testParse.GetAllValue("VerseSign")[0].Trim(), Convert.ToInt32(value[0]), Convert.ToInt32(value[1]), Convert.ToInt32(value[2]), true);
                 VerseFocused(text, value[3], false);
 
                 if (boolParallelBible)
@@ -1075,7 +1075,7 @@ namespace PBQ
                 currentChapter = Convert.ToInt32(value[2]);
                 currentVerse = Convert.ToInt32(value[3]);
 
-                text = CreateText(ShowStrong(text), testParse.GetAllValue("VerseSign")[0].ToString().Trim(), Convert.ToInt32(value[0]), Convert.ToInt32(value[1]), Convert.ToInt32(value[2]), true);
+                text = CreateText(ShowStrong(text), testParse.GetAllValue("VerseSign")[0].Trim(), Convert.ToInt32(value[0]), Convert.ToInt32(value[1]), Convert.ToInt32(value[2]), true);
                 VerseFocused(text, value[3], false);
 
                 if (boolParallelBible)
@@ -1117,7 +1117,7 @@ namespace PBQ
                 FindText findText = new FindText();
                 findText.FileName = moduleBQ.Path + "\\" + moduleBQ.BiblePathName[numBooks] + "\\" + testParse.GetValue("PathName", numBible).Trim();
                 string text = findText.QuickFindByText(Convert.ToString(currentChapter) + ": 1-500");
-                text = CreateText(ShowStrong(text), testParse.GetAllValue("VerseSign")[0].ToString().Trim(), numBooks, numBible, currentChapter, true);
+                text = CreateText(ShowStrong(text), testParse.GetAllValue("VerseSign")[0].Trim(), numBooks, numBible, currentChapter, true);
                 VerseFocused(text, currentVerse.ToString(), false);
 
                 if (boolParallelBible)
@@ -1154,7 +1154,7 @@ namespace PBQ
             FindText findText = new FindText();
             findText.FileName = moduleBQ.Path + "\\" + moduleBQ.BiblePathName[numBooks] + "\\" + pathName.Trim();
             string text = findText.QuickFindByText(Convert.ToString(currentChapter) + ": 1-500");
-            text = CreateText(ShowStrong(text), testParse.GetAllValue("VerseSign")[0].ToString().Trim(), numBooks, numBible, currentChapter, true);
+            text = CreateText(ShowStrong(text), testParse.GetAllValue("VerseSign")[0].Trim(), numBooks, numBible, currentChapter, true);
             VerseFocused(text, currentVerse.ToString(), false);
 
             if (boolParallelBible)
@@ -1304,7 +1304,7 @@ namespace PBQ
                     FindText findText = new FindText();
                     findText.FileName = moduleBQ.Path + "\\" + moduleBQ.BiblePathName[numBooks] + "\\" + testParse.GetValue("PathName", numBible).Trim();
                     string chapterText = findText.QuickFindByText(Convert.ToString(currentChapter) + ": 1-500");
-                    chapterText = CreateText(ShowStrong(chapterText), testParse.GetAllValue("VerseSign")[0].ToString().Trim(), numBooks, numBible, currentChapter, true);
+                    chapterText = CreateText(ShowStrong(chapterText), testParse.GetAllValue("VerseSign")[0].Trim(), numBooks, numBible, currentChapter, true);
                     VerseFocused(chapterText, currentVerse.ToString(), false);
                 }
             }
@@ -1313,7 +1313,7 @@ namespace PBQ
         private void ReNew_Strong()
         {
             Strongs strongs = new Strongs();
-            string strongNumbers = testParse.GetAllValue("StrongNumbers")[0].ToString().Trim();
+            string strongNumbers = testParse.GetAllValue("StrongNumbers")[0].Trim();
             string strongsDirectory = "";
             try
             {
@@ -1321,7 +1321,7 @@ namespace PBQ
                 {
                     try
                     {
-                        strongsDirectory = testParse.GetAllValue("StrongsDirectory")[0].ToString().Trim();
+                        strongsDirectory = testParse.GetAllValue("StrongsDirectory")[0].Trim();
                     }
                     catch (IndexOutOfRangeException)
                     {
@@ -1395,7 +1395,7 @@ namespace PBQ
             string menuEnd = "</a><span id=\"menu";
             string menuClass = "\" class=\"ClassMenu\">";
 
-            string[] verses = text.Split(new char[1]);
+            string[] verses = text.Split('\0');
             int verse = Convert.ToInt32(verses[1].Substring(verseSign.Length, 1));
             string result = verses[0];
 
@@ -1460,7 +1460,7 @@ namespace PBQ
             string bookmarkLink = "<a disabled href='file://" + moduleBQ.Path.Replace("\\", "/") + "/start.html?BM=";
             string verseLink = "file://" + moduleBQ.Path.Replace("\\", "/") + "/start.html?Verse=";
 
-            string[] verses = text.Split(new char[1]);
+            string[] verses = text.Split('\0');
             int verse = Convert.ToInt32(verses[1].Substring(verseSign.Length, 1));
             string result = verses[0];
 
@@ -1525,7 +1525,7 @@ namespace PBQ
             string bookmarkLink = "<a disabled href='file://" + moduleBQ.Path.Replace("\\", "/") + "/start.html?BM=";
             string verseLink = "file://" + moduleBQ.Path.Replace("\\", "/") + "/start.html?Verse=";
 
-            string[] verses = text.Split(new char[1]);
+            string[] verses = text.Split('\0');
             int verse = Convert.ToInt32(verses[1].Substring(verseSign.Length, 1));
 
             for (int i = 1; i < verses.Length; i++, verse++)
@@ -1594,7 +1594,7 @@ namespace PBQ
             string menuEnd = "</a><span id=\"menu";
             string menuClass = "\" class=\"ClassMenu\">";
 
-            string[] verses = text.Split(new char[1]);
+            string[] verses = text.Split('\0');
             int verse = Convert.ToInt32(verses[1].Substring(verseSign.Length, 1));
 
             for (int i = 1; i < verses.Length; i++, verse++)
@@ -1635,7 +1635,7 @@ namespace PBQ
         public string[] CreateParallelText2(string text, string verseSign)
         {
             text = text.Replace(verseSign, "\0" + verseSign);
-            return text.Split(new char[1]);
+            return text.Split('\0');
         }
 
         public void AddressStringWrite(int currentBible, int currentChapter, int currentVerse)
@@ -1778,7 +1778,7 @@ namespace PBQ
 
             if (!boolParallelBible)
             {
-                text = CreateText(ShowStrong(text), testParse.GetAllValue("VerseSign")[0].ToString().Trim(), numBooks, numBible, currentChapter, true);
+                text = CreateText(ShowStrong(text), testParse.GetAllValue("VerseSign")[0].Trim(), numBooks, numBible, currentChapter, true);
                 VerseFocused(text, numLine.ToString(), false);
             }
             else
@@ -1831,7 +1831,7 @@ namespace PBQ
 
             if (!boolParallelBible)
             {
-                chapterText = CreateText(ShowStrong(chapterText), testParse.GetAllValue("VerseSign")[0].ToString().Trim(), Convert.ToInt32(value[0]), Convert.ToInt32(value[1]), Convert.ToInt32(value[2]), true);
+                chapterText = CreateText(ShowStrong(chapterText), testParse.GetAllValue("VerseSign")[0].Trim(), Convert.ToInt32(value[0]), Convert.ToInt32(value[1]), Convert.ToInt32(value[2]), true);
                 VerseFocused(chapterText, value[3], false);
             }
             else
@@ -2024,7 +2024,7 @@ namespace PBQ
                 {
                     FindText findText = new FindText();
                     findText.FileName = moduleBQ.Path + "\\" + moduleBQ.BiblePathName[numBooks] + "\\" + testParse.GetValue("PathName", numBible).Trim();
-                    string text = CreateText(ShowStrong(findText.QuickFindByText(Convert.ToString(currentChapter) + ": 1-500")), testParse.GetAllValue("VerseSign")[0].ToString().Trim(), numBooks, numBible, currentChapter, true);
+                    string text = CreateText(ShowStrong(findText.QuickFindByText(Convert.ToString(currentChapter) + ": 1-500")), testParse.GetAllValue("VerseSign")[0].Trim(), numBooks, numBible, currentChapter, true);
 
                     VerseFocused(text, currentVerse.ToString(), true);
 
@@ -2047,7 +2047,7 @@ namespace PBQ
 
             try
             {
-                if (parserParallelBible.GetAllValue("BibleShortName")[0].ToString().Trim() != ParserINI.QuickSearch(moduleBQ.Path + "\\" + moduleBQ.BiblePathName[bible] + "\\BIBLEQT.INI", "BibleShortName").Trim())
+                if (parserParallelBible.GetAllValue("BibleShortName")[0].Trim() != ParserINI.QuickSearch(moduleBQ.Path + "\\" + moduleBQ.BiblePathName[bible] + "\\BIBLEQT.INI", "BibleShortName").Trim())
                 {
                     parserParallelBible.FileName = moduleBQ.Path + "\\" + moduleBQ.BiblePathName[bible] + "\\BIBLEQT.INI";
                     parserParallelBible.ExecuteParse();
@@ -2064,8 +2064,8 @@ namespace PBQ
                 parserParallelBible.ExecuteParse();
             }
 
-            string parallelOldTestament = parserParallelBible.GetAllValue("OldTestament")[0].ToString().Trim();
-            string parallelNewTestament = parserParallelBible.GetAllValue("NewTestament")[0].ToString().Trim();
+            string parallelOldTestament = parserParallelBible.GetAllValue("OldTestament")[0].Trim();
+            string parallelNewTestament = parserParallelBible.GetAllValue("NewTestament")[0].Trim();
             FindText findText = new FindText();
 
             if (oldTestament == "Y") compareChapter = 45; else compareChapter = 6;
@@ -2084,7 +2084,7 @@ namespace PBQ
 
                 findText.FileName = moduleBQ.Path + "\\" + moduleBQ.BiblePathName[bible] + "\\" + parserParallelBible.GetValue("PathName", book).Trim();
                 string text = findText.QuickFindByText(Convert.ToString(chapter) + ": 1-500");
-                text = CreateText(ShowStrong(text), parserParallelBible.GetAllValue("VerseSign")[0].ToString().Trim(), bible, book, chapter, true);
+                text = CreateText(ShowStrong(text), parserParallelBible.GetAllValue("VerseSign")[0].Trim(), bible, book, chapter, true);
                 VerseFocused(text, verse.ToString(), true);
             }
             else
@@ -2103,7 +2103,7 @@ namespace PBQ
 
             try
             {
-                if (parserParallelBible.GetAllValue("BibleShortName")[0].ToString().Trim() != ParserINI.QuickSearch(moduleBQ.Path + "\\" + moduleBQ.BiblePathName[bible] + "\\BIBLEQT.INI", "BibleShortName").Trim())
+                if (parserParallelBible.GetAllValue("BibleShortName")[0].Trim() != ParserINI.QuickSearch(moduleBQ.Path + "\\" + moduleBQ.BiblePathName[bible] + "\\BIBLEQT.INI", "BibleShortName").Trim())
                 {
                     parserParallelBible.FileName = moduleBQ.Path + "\\" + moduleBQ.BiblePathName[bible] + "\\BIBLEQT.INI";
                     parserParallelBible.ExecuteParse();
@@ -2120,8 +2120,8 @@ namespace PBQ
                 parserParallelBible.ExecuteParse();
             }
 
-            string parallelOldTestament = parserParallelBible.GetAllValue("OldTestament")[0].ToString().Trim();
-            string parallelNewTestament = parserParallelBible.GetAllValue("NewTestament")[0].ToString().Trim();
+            string parallelOldTestament = parserParallelBible.GetAllValue("OldTestament")[0].Trim();
+            string parallelNewTestament = parserParallelBible.GetAllValue("NewTestament")[0].Trim();
 
             if (oldTestament == "Y") compareChapter = 45; else compareChapter = 6;
             if (parallelOldTestament == "Y") comparePChapter = 45; else comparePChapter = 6;
@@ -2143,8 +2143,8 @@ namespace PBQ
                 parallelText.FileName = moduleBQ.Path + "\\" + moduleBQ.BiblePathName[bible] + "\\" + parserParallelBible.GetValue("PathName", book).Trim();
 
                 string html = "";
-                string[] mainVerses = CreateParallelText(ShowStrong(mainText.QuickFindByText(Convert.ToString(chapter) + ": 1-500")), testParse.GetAllValue("VerseSign")[0].ToString().Trim(), numBooks, numBible, chapter, true);
-                string[] parallelVerses = CreateParallelText2(ShowStrong(parallelText.QuickFindByText(Convert.ToString(chapter) + ": 1-500")), parserParallelBible.GetAllValue("VerseSign")[0].ToString().Trim());
+                string[] mainVerses = CreateParallelText(ShowStrong(mainText.QuickFindByText(Convert.ToString(chapter) + ": 1-500")), testParse.GetAllValue("VerseSign")[0].Trim(), numBooks, numBible, chapter, true);
+                string[] parallelVerses = CreateParallelText2(ShowStrong(parallelText.QuickFindByText(Convert.ToString(chapter) + ": 1-500")), parserParallelBible.GetAllValue("VerseSign")[0].Trim());
 
                 int count = mainVerses.Length;
                 if (count < parallelVerses.Length) count = parallelVerses.Length;
@@ -2258,7 +2258,7 @@ namespace PBQ
 
             try
             {
-                if (parserParallelBible.GetAllValue("BibleShortName")[0].ToString().Trim() != ParserINI.QuickSearch(commentaries[numComm] + "\\BIBLEQT.INI", "BibleShortName").Trim())
+                if (parserParallelBible.GetAllValue("BibleShortName")[0].Trim() != ParserINI.QuickSearch(commentaries[numComm] + "\\BIBLEQT.INI", "BibleShortName").Trim())
                 {
                     parserParallelBible.FileName = commentaries[numComm] + "\\BIBLEQT.INI";
                     parserParallelBible.ExecuteParse();
@@ -2275,8 +2275,8 @@ namespace PBQ
                 parserParallelBible.ExecuteParse();
             }
 
-            string parallelOldTestament = parserParallelBible.GetAllValue("OldTestament")[0].ToString().Trim();
-            string parallelNewTestament = parserParallelBible.GetAllValue("NewTestament")[0].ToString().Trim();
+            string parallelOldTestament = parserParallelBible.GetAllValue("OldTestament")[0].Trim();
+            string parallelNewTestament = parserParallelBible.GetAllValue("NewTestament")[0].Trim();
 
             if (oldTestament == "Y") compareChapter = 45; else compareChapter = 6;
             if (parallelOldTestament == "Y") comparePChapter = 45; else comparePChapter = 6;
@@ -2343,7 +2343,7 @@ namespace PBQ
                     {
                         if (verse >= verseBegin && verse <= verseEnd)
                         {
-                            wbParallelBible.DocumentText = parts[i + 2].ToString();
+                            wbParallelBible.DocumentText = parts[i + 2];
                             break;
                         }
                         i += 3;
@@ -2352,7 +2352,7 @@ namespace PBQ
                     {
                         if (verse == verseBegin)
                         {
-                            wbParallelBible.DocumentText = parts[i + 1].ToString();
+                            wbParallelBible.DocumentText = parts[i + 1];
                             break;
                         }
                         i += 2;
