@@ -43,7 +43,7 @@ namespace MilaBex
             ParserINI parseINI = new ParserINI();
             // The settings file sits next to the text file. FileName must contain a backslash, or
             // Substring gets length -1 and throws.
-            parseINI.FileName = FileName.Substring(0, FileName.LastIndexOf(Convert.ToChar("\\"))) + "\\BIBLEQT.INI";
+            parseINI.FileName = FileName.Substring(0, FileName.LastIndexOf('\\')) + "\\BIBLEQT.INI";
             parseINI.ExecuteParse();
             while (!sr.EndOfStream)
             {

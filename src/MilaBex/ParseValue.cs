@@ -114,11 +114,9 @@ namespace MilaBex {
             foreach (INIvalue item in Items) {
                 if (item.value != null && _value != null) {
                     _value = _value.ToUpper().Trim();
-                    string[] massive = null;
-                    string input = item.value.ToUpper();
-                    massive = input.Split(' ');
-                    for (int i = 0; i < massive.Length; i++)
-                        if (_value == massive[i]) n = item.index;
+                    string[] words = item.value.ToUpper().Split(' ');
+                    for (int i = 0; i < words.Length; i++)
+                        if (_value == words[i]) n = item.index;
                 }
             }
             return n;

@@ -34,9 +34,8 @@ namespace MilaBex
                 // An empty index name returns "" without opening any file. Otherwise the first
                 // line of the index file is the notice.
                 if (fileNameIDX == "") return "";
-                string s = "";
                 StreamReader sr = new StreamReader(fileNameIDX, Encoding.GetEncoding(1251));
-                s = sr.ReadLine();
+                string s = sr.ReadLine();
                 sr.Close();
                 return s;
             }
@@ -78,12 +77,9 @@ namespace MilaBex
                     // The offsets are byte positions, so the bytes are read first and decoded
                     // afterwards. For example, start 1200 and end 1450 read 250 bytes.
                     byte[] b = new Byte[posEnd - posStart];
-                    Encoding win1251 = Encoding.GetEncoding(1251);
-                    StringBuilder sb = new StringBuilder();
                     fs.Read(b, 0, b.Length);
-                    sb.Append(win1251.GetString(b, 0, b.Length));
                     fs.Close();
-                    Content = sb.ToString();
+                    Content = Encoding.GetEncoding(1251).GetString(b);
                 }
             }
             srIDX.Close();

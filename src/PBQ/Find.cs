@@ -123,8 +123,7 @@ namespace PBQ {
                     // Each ShortName value is a space-separated list of abbreviations for one
                     // book; the first match adds a row and the break leaves that list.
                     foreach (string bible in bibles) {
-                        string[] shortNames = null;
-                        shortNames = bible.Split(' ');
+                        string[] shortNames = bible.Split(' ');
                         for (int k = 0; k < shortNames.Length; k++)
                             if (addr.book != null) {
                                 if (addr.book.Trim().ToUpper() == shortNames[k].ToUpper()) {
@@ -272,13 +271,12 @@ namespace PBQ {
             }
             #endregion Номер и путь для перевода
             findText.FileName = dir + PathName.Trim();
-            string ls = "";
-            ls = findText.QuickFindByText(cp + ": " + vs);
+            string verseText = findText.QuickFindByText(cp + ": " + vs);
             currentChapter = cp;
             currentVerse = vs;
             // Strong's tags are rewritten only when the module's INI marks StrongNumbers as "Y".
-            if (ParserINI.QuickSearch(dir + "BIBLEQT.INI", "StrongNumbers") == "Y") ls = strong.ShowTag(ls, false);
-            wbPreview.DocumentText = ls;
+            if (ParserINI.QuickSearch(dir + "BIBLEQT.INI", "StrongNumbers") == "Y") verseText = strong.ShowTag(verseText, false);
+            wbPreview.DocumentText = verseText;
         }
         /// <summary>
         /// Reloads the book list only when the main window has switched to another module, so
@@ -325,12 +323,10 @@ namespace PBQ {
 
             #region Create History
                 MainForm.currentChapter = Convert.ToInt32(currentChapter);
-                string[] vsbel = null;
-                string rr = Parser.GetValue("ShortName", currentBible);
                 // The element at index 1 of the space-separated ShortName list is used as the
                 // abbreviation in the address string.
-                vsbel = rr.Split(' ');
-                (Owner as MainForm).AddressString = vsbel[1] + " " + currentChapter + ":" + currentVerse;
+                string[] shortName = Parser.GetValue("ShortName", currentBible).Split(' ');
+                (Owner as MainForm).AddressString = shortName[1] + " " + currentChapter + ":" + currentVerse;
             } catch (FormatException) { MessageBox.Show("Для поиска нажмите пожалуйста кнопку Поиск", "Bible Quote"); return; }
             #endregion Create History
 

@@ -1031,8 +1031,7 @@ namespace PBQ
             if (e.Button == tbbBack)
             {
                 position--;
-                string text2 = history[position];
-                value = text2.Split(new char[] { '|' });
+                value = history[position].Split(new char[] { '|' });
 
                 testParse.FileName = moduleBQ.Path + "\\" + moduleBQ.BiblePathName[Convert.ToInt32(value[0])] + "\\BIBLEQT.INI";
                 testParse.ExecuteParse();
@@ -1062,8 +1061,7 @@ namespace PBQ
             if (e.Button == tbbForward)
             {
                 position++;
-                string text2 = history[position];
-                value = text2.Split(new char[] { '|' });
+                value = history[position].Split(new char[] { '|' });
 
                 testParse.FileName = moduleBQ.Path + "\\" + moduleBQ.BiblePathName[Convert.ToInt32(value[0])] + "\\BIBLEQT.INI";
                 testParse.ExecuteParse();
@@ -1815,8 +1813,7 @@ namespace PBQ
         {
             if (lstBookmarks.SelectedIndex < 0) return;
             FindText findText = new FindText();
-            string text = bookmarks[lstBookmarks.SelectedIndex];
-            string[] value = text.Split(new char[] { '|' });
+            string[] value = bookmarks[lstBookmarks.SelectedIndex].Split(new char[] { '|' });
 
             testParse.FileName = moduleBQ.Path + "\\" + moduleBQ.BiblePathName[Convert.ToInt32(value[0])] + "\\BIBLEQT.INI";
             testParse.ExecuteParse();
@@ -1959,9 +1956,7 @@ namespace PBQ
                 TextReader stRead = new StreamReader(fs, Encoding.GetEncoding(1251));
                 char[] cText = new char[next.Offset - current.Offset + 1];
                 stRead.ReadBlock(cText, 0, next.Offset - current.Offset);
-                StringBuilder sb = new StringBuilder();
-                sb.Append(cText);
-                text = sb.ToString();
+                text = new string(cText);
 
                 text = text.Remove(text.IndexOf(current.Word), current.Word.Length);
                 text = Regex.Replace(text, "<a .*?\\s*>", "");
@@ -2142,17 +2137,15 @@ namespace PBQ
                 FindText parallelText = new FindText();
                 parallelText.FileName = moduleBQ.Path + "\\" + moduleBQ.BiblePathName[bible] + "\\" + parserParallelBible.GetValue("PathName", book).Trim();
 
-                string html = "";
                 string[] mainVerses = CreateParallelText(ShowStrong(mainText.QuickFindByText(Convert.ToString(chapter) + ": 1-500")), testParse.GetAllValue("VerseSign")[0].Trim(), numBooks, numBible, chapter, true);
                 string[] parallelVerses = CreateParallelText2(ShowStrong(parallelText.QuickFindByText(Convert.ToString(chapter) + ": 1-500")), parserParallelBible.GetAllValue("VerseSign")[0].Trim());
 
                 int count = mainVerses.Length;
                 if (count < parallelVerses.Length) count = parallelVerses.Length;
 
-                html = "<html><head><meta http-equiv=\"Content-Type\"content=\"text/html; charset=UTF-8\"/><script type=\"text/javascript\">function closeHideMenu() {\r\n                    var content = document.getElementsByTagName(\"span\");var i = 0;\t\t\r\n                    while ( i < content.length)\r\n                    {\r\n                        var element = content.item(i);\r\n    \t\t\r\n\r\n                        if (element[\"id\"].substring(0, 4) == 'menu')\r\n                        {\r\n                            element.style.display = \"none\";\r\n                        }\r\n\t\t                i=i+1;\r\n                    }\r\n              }function openHideMenu(text) {\t\t\t\t\r\n                    var content = document.getElementById(text);\r\n                    if (content.style.display == \"none\")\r\n                    {\r\n                       content.style.display = \"block\";\r\n                    }\r\n                    else\r\n                    {\r\n                       content.style.display = \"none\";\r\n                    }\r\n              }</script>\r\n             <style type=\"text/css\">.ClassMenu {\r\n                        margin-top: 4px; \r\n                        position: absolute; \r\n                        display: none;\r\n                        background-color: #FFFFFF;\r\n                        border: 1px solid black;\r\n                  }\r\n                  \r\n                  .changeFolderLink {\r\n                        border: 1px solid rgb(204, 204, 204); \r\n                        background-color: rgb(236, 236, 236); \r\n                        float: right; \r\n                        width: 130px;\r\n                  }\r\n             </style>\r\n             </head><body onload=\"closeHideMenu()\"><table border='0' width='100%'>";
+                string html = "<html><head><meta http-equiv=\"Content-Type\"content=\"text/html; charset=UTF-8\"/><script type=\"text/javascript\">function closeHideMenu() {\r\n                    var content = document.getElementsByTagName(\"span\");var i = 0;\t\t\r\n                    while ( i < content.length)\r\n                    {\r\n                        var element = content.item(i);\r\n    \t\t\r\n\r\n                        if (element[\"id\"].substring(0, 4) == 'menu')\r\n                        {\r\n                            element.style.display = \"none\";\r\n                        }\r\n\t\t                i=i+1;\r\n                    }\r\n              }function openHideMenu(text) {\t\t\t\t\r\n                    var content = document.getElementById(text);\r\n                    if (content.style.display == \"none\")\r\n                    {\r\n                       content.style.display = \"block\";\r\n                    }\r\n                    else\r\n                    {\r\n                       content.style.display = \"none\";\r\n                    }\r\n              }</script>\r\n             <style type=\"text/css\">.ClassMenu {\r\n                        margin-top: 4px; \r\n                        position: absolute; \r\n                        display: none;\r\n                        background-color: #FFFFFF;\r\n                        border: 1px solid black;\r\n                  }\r\n                  \r\n                  .changeFolderLink {\r\n                        border: 1px solid rgb(204, 204, 204); \r\n                        background-color: rgb(236, 236, 236); \r\n                        float: right; \r\n                        width: 130px;\r\n                  }\r\n             </style>\r\n             </head><body onload=\"closeHideMenu()\"><table border='0' width='100%'>";
 
-                int i = 1;
-                for (i = 1; i < count; i++)
+                for (int i = 1; i < count; i++)
                 {
                     try
                     {
