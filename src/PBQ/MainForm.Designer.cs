@@ -625,7 +625,7 @@ namespace PBQ
         bool goBack = false;
 
         public static ModuleBQ moduleBQ = new ModuleBQ(System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location));
-        public static ParserINI testParse = new ParserINI();
+        public static ParserINI moduleParse = new ParserINI();
         public static AddressClass.AddressParser addressParse = new AddressClass.AddressParser();
 
         static public int numBooks = 0;
@@ -951,9 +951,9 @@ namespace PBQ
             StringBuilder htmlBuilder = new StringBuilder("");
             htmlBuilder.Append("<html>");
             htmlBuilder.Append("<body><table border='0' width='100%'>");
-            testParse.FileName = moduleBQ.Path + "\\" + moduleBQ.BiblePathName[numBooks] + "\\BIBLEQT.INI";
-            testParse.ExecuteParse();
-            string[] shortNames = testParse.GetAllValue("ShortName");
+            moduleParse.FileName = moduleBQ.Path + "\\" + moduleBQ.BiblePathName[numBooks] + "\\BIBLEQT.INI";
+            moduleParse.ExecuteParse();
+            string[] shortNames = moduleParse.GetAllValue("ShortName");
             foreach (string shortName in shortNames)
             {
                 count++;
@@ -1033,9 +1033,9 @@ namespace PBQ
                 position--;
                 value = history[position].Split(new char[] { '|' });
 
-                testParse.FileName = moduleBQ.Path + "\\" + moduleBQ.BiblePathName[Convert.ToInt32(value[0])] + "\\BIBLEQT.INI";
-                testParse.ExecuteParse();
-                path = moduleBQ.Path + "\\" + moduleBQ.BiblePathName[Convert.ToInt32(value[0])] + "\\" + testParse.GetValue("PathName", Convert.ToInt32(value[1])).Trim();
+                moduleParse.FileName = moduleBQ.Path + "\\" + moduleBQ.BiblePathName[Convert.ToInt32(value[0])] + "\\BIBLEQT.INI";
+                moduleParse.ExecuteParse();
+                path = moduleBQ.Path + "\\" + moduleBQ.BiblePathName[Convert.ToInt32(value[0])] + "\\" + moduleParse.GetValue("PathName", Convert.ToInt32(value[1])).Trim();
                 text = findText.QuickFindByText(value[2] + ": 1-500", path);
 
                 numBooks = Convert.ToInt32(value[0]);
@@ -1043,7 +1043,7 @@ namespace PBQ
                 currentChapter = Convert.ToInt32(value[2]);
                 currentVerse = Convert.ToInt32(value[3]);
 
-                text = CreateText(ShowStrong(text), testParse.GetAllValue("VerseSign")[0].Trim(), Convert.ToInt32(value[0]), Convert.ToInt32(value[1]), Convert.ToInt32(value[2]), true);
+                text = CreateText(ShowStrong(text), moduleParse.GetAllValue("VerseSign")[0].Trim(), Convert.ToInt32(value[0]), Convert.ToInt32(value[1]), Convert.ToInt32(value[2]), true);
                 VerseFocused(text, value[3], false);
 
                 if (boolParallelBible)
@@ -1063,9 +1063,9 @@ namespace PBQ
                 position++;
                 value = history[position].Split(new char[] { '|' });
 
-                testParse.FileName = moduleBQ.Path + "\\" + moduleBQ.BiblePathName[Convert.ToInt32(value[0])] + "\\BIBLEQT.INI";
-                testParse.ExecuteParse();
-                path = moduleBQ.Path + "\\" + moduleBQ.BiblePathName[Convert.ToInt32(value[0])] + "\\" + testParse.GetValue("PathName", Convert.ToInt32(value[1])).Trim();
+                moduleParse.FileName = moduleBQ.Path + "\\" + moduleBQ.BiblePathName[Convert.ToInt32(value[0])] + "\\BIBLEQT.INI";
+                moduleParse.ExecuteParse();
+                path = moduleBQ.Path + "\\" + moduleBQ.BiblePathName[Convert.ToInt32(value[0])] + "\\" + moduleParse.GetValue("PathName", Convert.ToInt32(value[1])).Trim();
                 text = findText.QuickFindByText(value[2] + ": 1-500", path);
 
                 numBooks = Convert.ToInt32(value[0]);
@@ -1073,7 +1073,7 @@ namespace PBQ
                 currentChapter = Convert.ToInt32(value[2]);
                 currentVerse = Convert.ToInt32(value[3]);
 
-                text = CreateText(ShowStrong(text), testParse.GetAllValue("VerseSign")[0].Trim(), Convert.ToInt32(value[0]), Convert.ToInt32(value[1]), Convert.ToInt32(value[2]), true);
+                text = CreateText(ShowStrong(text), moduleParse.GetAllValue("VerseSign")[0].Trim(), Convert.ToInt32(value[0]), Convert.ToInt32(value[1]), Convert.ToInt32(value[2]), true);
                 VerseFocused(text, value[3], false);
 
                 if (boolParallelBible)
@@ -1113,9 +1113,9 @@ namespace PBQ
                 toolBarButton3.Pushed = !toolBarButton3.Pushed;
 
                 FindText findText = new FindText();
-                findText.FileName = moduleBQ.Path + "\\" + moduleBQ.BiblePathName[numBooks] + "\\" + testParse.GetValue("PathName", numBible).Trim();
+                findText.FileName = moduleBQ.Path + "\\" + moduleBQ.BiblePathName[numBooks] + "\\" + moduleParse.GetValue("PathName", numBible).Trim();
                 string text = findText.QuickFindByText(Convert.ToString(currentChapter) + ": 1-500");
-                text = CreateText(ShowStrong(text), testParse.GetAllValue("VerseSign")[0].Trim(), numBooks, numBible, currentChapter, true);
+                text = CreateText(ShowStrong(text), moduleParse.GetAllValue("VerseSign")[0].Trim(), numBooks, numBible, currentChapter, true);
                 VerseFocused(text, currentVerse.ToString(), false);
 
                 if (boolParallelBible)
@@ -1140,19 +1140,19 @@ namespace PBQ
             {
                 currentChapter = 1;
             }
-            if (currentChapter > Convert.ToInt32(testParse.GetValue("ChapterQty", numBible)))
+            if (currentChapter > Convert.ToInt32(moduleParse.GetValue("ChapterQty", numBible)))
             {
-                currentChapter = Convert.ToInt32(testParse.GetValue("ChapterQty", numBible));
+                currentChapter = Convert.ToInt32(moduleParse.GetValue("ChapterQty", numBible));
             }
 
             btNavigation.Visible = false;
-            string[] pathNames = testParse.GetAllValue("PathName");
+            string[] pathNames = moduleParse.GetAllValue("PathName");
             string pathName = pathNames[numBible - 1];
 
             FindText findText = new FindText();
             findText.FileName = moduleBQ.Path + "\\" + moduleBQ.BiblePathName[numBooks] + "\\" + pathName.Trim();
             string text = findText.QuickFindByText(Convert.ToString(currentChapter) + ": 1-500");
-            text = CreateText(ShowStrong(text), testParse.GetAllValue("VerseSign")[0].Trim(), numBooks, numBible, currentChapter, true);
+            text = CreateText(ShowStrong(text), moduleParse.GetAllValue("VerseSign")[0].Trim(), numBooks, numBible, currentChapter, true);
             VerseFocused(text, currentVerse.ToString(), false);
 
             if (boolParallelBible)
@@ -1165,7 +1165,7 @@ namespace PBQ
             }
 
             menuItem5.Enabled = true;
-            string[] shortName = testParse.GetValue("ShortName", numBible).Split(new char[] { ' ' });
+            string[] shortName = moduleParse.GetValue("ShortName", numBible).Split(new char[] { ' ' });
             AddressString = shortName[1] + " " + Convert.ToString(currentChapter) + ":1";
             btNavigation.Visible = true;
             btNavigation.Text = AddressString;
@@ -1220,9 +1220,9 @@ namespace PBQ
                     bookmarks.Add(numBooks + "|" + numBible + "|" + currentChapter + "|" + text + "|");
 
                     string[] bookmark = bookmarks[bookmarks.Count - 1].Split(new char[] { '|' });
-                    testParse.FileName = moduleBQ.Path + "\\" + moduleBQ.BiblePathName[Convert.ToInt32(bookmark[0])] + "\\BIBLEQT.INI";
-                    testParse.ExecuteParse();
-                    string[] shortName = testParse.GetValue("ShortName", numBible).Split(new char[] { ' ' });
+                    moduleParse.FileName = moduleBQ.Path + "\\" + moduleBQ.BiblePathName[Convert.ToInt32(bookmark[0])] + "\\BIBLEQT.INI";
+                    moduleParse.ExecuteParse();
+                    string[] shortName = moduleParse.GetValue("ShortName", numBible).Split(new char[] { ' ' });
                     bookmarksView.Add(moduleBQ.BiblePathName[Convert.ToInt32(bookmark[0])] + " " + shortName[1] + bookmark[2] + ":" + bookmark[3]);
 
                     lstBookmarks.Items.Clear();
@@ -1257,7 +1257,7 @@ namespace PBQ
 
                     smartParse.FullPath = moduleBQ.Path + "\\Tsk\\";
                     smartParse.FileXML = moduleBQ.Path + "\\TSK.xml";
-                    addressParse.Address = smartParse.QuickExecute(testParse.GetValue("FullName", numBible).Trim(), currentChapter, currentVerse);
+                    addressParse.Address = smartParse.QuickExecute(moduleParse.GetValue("FullName", numBible).Trim(), currentChapter, currentVerse);
 
                     string pathName = "";
                     FindText findText = new FindText();
@@ -1267,7 +1267,7 @@ namespace PBQ
                     {
                         if (address.book != null)
                         {
-                            pathName = testParse.GetValue("PathName", testParse.FindIndexByValue(address.book));
+                            pathName = moduleParse.GetValue("PathName", moduleParse.FindIndexByValue(address.book));
                             findText.FileName = moduleBQ.Path + "\\" + moduleBQ.BiblePathName[numBooks] + "\\" + pathName.Trim();
 
                             if (address.verse2 == "")
@@ -1300,9 +1300,9 @@ namespace PBQ
                 if (e.Url.ToString().IndexOf("ancor") <= 0)
                 {
                     FindText findText = new FindText();
-                    findText.FileName = moduleBQ.Path + "\\" + moduleBQ.BiblePathName[numBooks] + "\\" + testParse.GetValue("PathName", numBible).Trim();
+                    findText.FileName = moduleBQ.Path + "\\" + moduleBQ.BiblePathName[numBooks] + "\\" + moduleParse.GetValue("PathName", numBible).Trim();
                     string chapterText = findText.QuickFindByText(Convert.ToString(currentChapter) + ": 1-500");
-                    chapterText = CreateText(ShowStrong(chapterText), testParse.GetAllValue("VerseSign")[0].Trim(), numBooks, numBible, currentChapter, true);
+                    chapterText = CreateText(ShowStrong(chapterText), moduleParse.GetAllValue("VerseSign")[0].Trim(), numBooks, numBible, currentChapter, true);
                     VerseFocused(chapterText, currentVerse.ToString(), false);
                 }
             }
@@ -1311,7 +1311,7 @@ namespace PBQ
         private void ReNew_Strong()
         {
             Strongs strongs = new Strongs();
-            string strongNumbers = testParse.GetAllValue("StrongNumbers")[0].Trim();
+            string strongNumbers = moduleParse.GetAllValue("StrongNumbers")[0].Trim();
             string strongsDirectory = "";
             try
             {
@@ -1319,7 +1319,7 @@ namespace PBQ
                 {
                     try
                     {
-                        strongsDirectory = testParse.GetAllValue("StrongsDirectory")[0].Trim();
+                        strongsDirectory = moduleParse.GetAllValue("StrongsDirectory")[0].Trim();
                     }
                     catch (IndexOutOfRangeException)
                     {
@@ -1638,7 +1638,7 @@ namespace PBQ
 
         public void AddressStringWrite(int currentBible, int currentChapter, int currentVerse)
         {
-            string[] shortName = testParse.GetValue("ShortName", currentBible).Split(new char[] { ' ' });
+            string[] shortName = moduleParse.GetValue("ShortName", currentBible).Split(new char[] { ' ' });
             AddressString = shortName[1] + " " + currentChapter.ToString() + ":" + currentVerse.ToString();
             btNavigation.Text = AddressString;
         }
@@ -1703,7 +1703,7 @@ namespace PBQ
 
         private void ReNew_ShortAddress(int i)
         {
-            string pathName = testParse.GetValue("PathName", testParse.FindIndexByValue(ShortAddress[i, 0]));
+            string pathName = moduleParse.GetValue("PathName", moduleParse.FindIndexByValue(ShortAddress[i, 0]));
             FindText findText = new FindText();
             findText.FileName = moduleBQ.Path + "\\" + moduleBQ.BiblePathName[numBooks] + "\\" + pathName.Trim();
             try
@@ -1719,7 +1719,7 @@ namespace PBQ
                     wbBible.DocumentText = strong(strongs.ShowTag(findText.QuickFindByText(ShortAddress[i, 1] + ShortAddress[i, 2]), false));
                 }
 
-                string[] shortName = testParse.GetValue("ShortName", testParse.FindIndexByValue(ShortAddress[i, 0])).Split(new char[] { ' ' });
+                string[] shortName = moduleParse.GetValue("ShortName", moduleParse.FindIndexByValue(ShortAddress[i, 0])).Split(new char[] { ' ' });
                 if (ShortAddress[i, 2] != ": 1-500")
                 {
                     AddressString = shortName[1] + ShortAddress[i, 1] + ShortAddress[i, 2];
@@ -1734,7 +1734,7 @@ namespace PBQ
                 btNavigation.Visible = true;
                 btNavigation.Text = AddressString;
                 currentChapter = Convert.ToInt32(ShortAddress[i, 1]);
-                numBible = testParse.FindIndexByValue(ShortAddress[i, 0]);
+                numBible = moduleParse.FindIndexByValue(ShortAddress[i, 0]);
             }
             catch
             {
@@ -1768,15 +1768,15 @@ namespace PBQ
             }
 
             FindText findText = new FindText();
-            testParse.FileName = moduleBQ.Path + "\\" + moduleBQ.BiblePathName[numBooks] + "\\BIBLEQT.INI";
-            testParse.ExecuteParse();
+            moduleParse.FileName = moduleBQ.Path + "\\" + moduleBQ.BiblePathName[numBooks] + "\\BIBLEQT.INI";
+            moduleParse.ExecuteParse();
 
-            string path = moduleBQ.Path + "\\" + moduleBQ.BiblePathName[numBooks] + "\\" + testParse.GetValue("PathName", numBible).Trim();
+            string path = moduleBQ.Path + "\\" + moduleBQ.BiblePathName[numBooks] + "\\" + moduleParse.GetValue("PathName", numBible).Trim();
             string text = findText.QuickFindByText(currentChapter.ToString() + ": 1-500", path);
 
             if (!boolParallelBible)
             {
-                text = CreateText(ShowStrong(text), testParse.GetAllValue("VerseSign")[0].Trim(), numBooks, numBible, currentChapter, true);
+                text = CreateText(ShowStrong(text), moduleParse.GetAllValue("VerseSign")[0].Trim(), numBooks, numBible, currentChapter, true);
                 VerseFocused(text, numLine.ToString(), false);
             }
             else
@@ -1815,10 +1815,10 @@ namespace PBQ
             FindText findText = new FindText();
             string[] value = bookmarks[lstBookmarks.SelectedIndex].Split(new char[] { '|' });
 
-            testParse.FileName = moduleBQ.Path + "\\" + moduleBQ.BiblePathName[Convert.ToInt32(value[0])] + "\\BIBLEQT.INI";
-            testParse.ExecuteParse();
+            moduleParse.FileName = moduleBQ.Path + "\\" + moduleBQ.BiblePathName[Convert.ToInt32(value[0])] + "\\BIBLEQT.INI";
+            moduleParse.ExecuteParse();
 
-            string path = moduleBQ.Path + "\\" + moduleBQ.BiblePathName[Convert.ToInt32(value[0])] + "\\" + testParse.GetValue("PathName", Convert.ToInt32(value[1])).Trim();
+            string path = moduleBQ.Path + "\\" + moduleBQ.BiblePathName[Convert.ToInt32(value[0])] + "\\" + moduleParse.GetValue("PathName", Convert.ToInt32(value[1])).Trim();
             string chapterText = findText.QuickFindByText(value[2] + ": 1-500", path);
 
             numBooks = Convert.ToInt32(value[0]);
@@ -1828,7 +1828,7 @@ namespace PBQ
 
             if (!boolParallelBible)
             {
-                chapterText = CreateText(ShowStrong(chapterText), testParse.GetAllValue("VerseSign")[0].Trim(), Convert.ToInt32(value[0]), Convert.ToInt32(value[1]), Convert.ToInt32(value[2]), true);
+                chapterText = CreateText(ShowStrong(chapterText), moduleParse.GetAllValue("VerseSign")[0].Trim(), Convert.ToInt32(value[0]), Convert.ToInt32(value[1]), Convert.ToInt32(value[2]), true);
                 VerseFocused(chapterText, value[3], false);
             }
             else
@@ -2018,8 +2018,8 @@ namespace PBQ
                 else
                 {
                     FindText findText = new FindText();
-                    findText.FileName = moduleBQ.Path + "\\" + moduleBQ.BiblePathName[numBooks] + "\\" + testParse.GetValue("PathName", numBible).Trim();
-                    string text = CreateText(ShowStrong(findText.QuickFindByText(Convert.ToString(currentChapter) + ": 1-500")), testParse.GetAllValue("VerseSign")[0].Trim(), numBooks, numBible, currentChapter, true);
+                    findText.FileName = moduleBQ.Path + "\\" + moduleBQ.BiblePathName[numBooks] + "\\" + moduleParse.GetValue("PathName", numBible).Trim();
+                    string text = CreateText(ShowStrong(findText.QuickFindByText(Convert.ToString(currentChapter) + ": 1-500")), moduleParse.GetAllValue("VerseSign")[0].Trim(), numBooks, numBible, currentChapter, true);
 
                     VerseFocused(text, currentVerse.ToString(), true);
 
@@ -2133,11 +2133,11 @@ namespace PBQ
                 }
 
                 FindText mainText = new FindText();
-                mainText.FileName = moduleBQ.Path + "\\" + moduleBQ.BiblePathName[numBooks] + "\\" + testParse.GetValue("PathName", numBible).Trim();
+                mainText.FileName = moduleBQ.Path + "\\" + moduleBQ.BiblePathName[numBooks] + "\\" + moduleParse.GetValue("PathName", numBible).Trim();
                 FindText parallelText = new FindText();
                 parallelText.FileName = moduleBQ.Path + "\\" + moduleBQ.BiblePathName[bible] + "\\" + parserParallelBible.GetValue("PathName", book).Trim();
 
-                string[] mainVerses = CreateParallelText(ShowStrong(mainText.QuickFindByText(Convert.ToString(chapter) + ": 1-500")), testParse.GetAllValue("VerseSign")[0].Trim(), numBooks, numBible, chapter, true);
+                string[] mainVerses = CreateParallelText(ShowStrong(mainText.QuickFindByText(Convert.ToString(chapter) + ": 1-500")), moduleParse.GetAllValue("VerseSign")[0].Trim(), numBooks, numBible, chapter, true);
                 string[] parallelVerses = CreateParallelText2(ShowStrong(parallelText.QuickFindByText(Convert.ToString(chapter) + ": 1-500")), parserParallelBible.GetAllValue("VerseSign")[0].Trim());
 
                 int count = mainVerses.Length;
@@ -2181,7 +2181,7 @@ namespace PBQ
         {
             int chapterQty = Convert.ToInt32(parserParallelBible.GetValue("ChapterQty", comparePChapter).Trim()) - 1;
             string parallelChapterQty = parserParallelBible.GetValue("ChapterQty", comparePChapter).Trim();
-            string mainChapterQty = testParse.GetValue("ChapterQty", compareChapter).Trim();
+            string mainChapterQty = moduleParse.GetValue("ChapterQty", compareChapter).Trim();
 
             if (oldTestament == "Y")
             {

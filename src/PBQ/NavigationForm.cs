@@ -21,13 +21,13 @@ namespace PBQ {
         }
 
         /// <summary>
-        /// Lists the books of the module parsed into MainForm.testParse, with the current book and
+        /// Lists the books of the module parsed into MainForm.moduleParse, with the current book and
         /// chapter selected.
         /// </summary>
         public void LoadCurrentBible() {
             lstBooks.Items.Clear();
             lstChapters.Items.Clear();
-            foreach (string fullName in MainForm.testParse.GetAllValue("FullName")) {
+            foreach (string fullName in MainForm.moduleParse.GetAllValue("FullName")) {
                 lstBooks.Items.Add(fullName.Trim());
             }
             if (MainForm.numBible > 0) {
@@ -39,7 +39,7 @@ namespace PBQ {
         private void lstBooks_SelectedIndexChanged(object sender, EventArgs e) {
             lstChapters.Items.Clear();
             // Book n of the list is the n-th ChapterQty of the INI; no book selected gives none.
-            int chapterQty = Convert.ToInt32(MainForm.testParse.GetValue("ChapterQty", lstBooks.SelectedIndex + 1));
+            int chapterQty = Convert.ToInt32(MainForm.moduleParse.GetValue("ChapterQty", lstBooks.SelectedIndex + 1));
             for (int i = 1; i <= chapterQty; i++) {
                 lstChapters.Items.Add(i);
             }

@@ -19,7 +19,7 @@ namespace PBQ.Tests
 
             Assert.Equal(Module("mod2"), MainForm.numBooks);
             Assert.Equal(1, Get<TabControl>(form, "tabControl1").SelectedIndex);
-            Assert.Equal(new[] { " Быт. Бытие Быт", " Исх. Исход Исх" }, MainForm.testParse.GetAllValue("ShortName"));
+            Assert.Equal(new[] { " Быт. Бытие Быт", " Исх. Исход Исх" }, MainForm.moduleParse.GetAllValue("ShortName"));
         }
 
         [Fact]
