@@ -8,11 +8,11 @@ namespace GZipArchiver
     public interface IGZArchiver
     {
     /// <summary>
-    /// Сжимает каноническую папку и добавляет выходной поток; 
+    /// Сжимает папку directoryName и пишет архив в выходной поток.
     /// </summary>
-        void Merge(string directoryName, Stream outputSteam);
+        void Merge(string directoryName, Stream outputStream);
     /// <summary>
-    /// Распаковывает сжатый входной поток в директорию директория
+    /// Распаковывает сжатый входной поток в папку directoryName.
     /// </summary>
         void UnMerge(Stream compressedStream, string directoryName);
     } 

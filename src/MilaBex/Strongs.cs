@@ -189,7 +189,7 @@ namespace MilaBex
             return mS;
         }
 
-        private string ClearScobi(string text)
+        private string ClearBrackets(string text)
         {
             return text.Remove(text.IndexOf("["), text.IndexOf("]") - text.IndexOf("[") + 1);
         }

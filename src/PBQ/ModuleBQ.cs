@@ -42,8 +42,8 @@ namespace PBQ
         {
             Int32 Count = 0;
             DirectoryInfo di = new DirectoryInfo(Path);
-            DirectoryInfo[] filenames = di.GetDirectories();
-            foreach (DirectoryInfo item in filenames)
+            DirectoryInfo[] directories = di.GetDirectories();
+            foreach (DirectoryInfo item in directories)
             {
                 FileInfo[] BibleQT = item.GetFiles("BIBLEQT.INI");
                 if (BibleQT.Length > 0)
@@ -64,9 +64,9 @@ namespace PBQ
 
             string[] result = new string[CountBooks];
             DirectoryInfo di = new DirectoryInfo(Path);
-            DirectoryInfo[] filenames = di.GetDirectories();
+            DirectoryInfo[] directories = di.GetDirectories();
             string s;
-            foreach (DirectoryInfo item in filenames)
+            foreach (DirectoryInfo item in directories)
             {
                 FileInfo[] BibleQT = item.GetFiles("BIBLEQT.INI");
 
@@ -103,9 +103,9 @@ namespace PBQ
 
             string[] result = new string[CountBooks];
             DirectoryInfo di = new DirectoryInfo(Path);
-            DirectoryInfo[] filenames = di.GetDirectories();
+            DirectoryInfo[] directories = di.GetDirectories();
 
-            foreach (DirectoryInfo item in filenames)
+            foreach (DirectoryInfo item in directories)
             {
                 FileInfo[] BibleQT = item.GetFiles("BIBLEQT.INI");
 
