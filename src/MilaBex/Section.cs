@@ -59,7 +59,6 @@ namespace MilaBex
                 Items = new NameValue[0];
 
             Items = (NameValue[])ParseValue.Redim(Items, Items.Length + 1);
-            Items[Items.Length - 1] = new NameValue();
             Items[Items.Length - 1] = Item;
         }
 
